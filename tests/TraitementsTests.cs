@@ -25,12 +25,12 @@ public class TraitementsTests
     [Fact]
     public void SauvegardeEcritLesLignes()
     {
-        var variables = new List<ClassArgumentsTraitement> { new VariableDC("A<x>", "1"), new VariableDC("B<x>", "") };
+        var variables = new List<ClassArgumentsTraitement> { new VariableDC("A<x>", "1"), new VariableDC("B<x>", ""), new VariableDC("C<x>", null) };
         var resultats = Texte("");
         ClassITraitementsClick traitement = new SauvegardeConfigSIPTOL();
 
         Assert.Equal(0, traitement.fTraitementClick(null, variables, resultats, new List<String>()));
-        Assert.Equal("A;1\r\nB;empty\r\n", resultats[0].Value);
+        Assert.Equal("A;1\r\nB;empty\r\nC;-1\r\n", resultats[0].Value);
     }
 
     [Fact]
@@ -40,7 +40,6 @@ public class TraitementsTests
         Assert.Equal(0, new ChargementConfigSIPTOL().fTraitementClick(null, Texte("A;1\r\nB"), variables, new List<String>()));
         Assert.Equal(new[] { "1", "b" }, variables.ConvertAll(v => v.Value));
 
-        var nulle = new List<ClassArgumentsTraitement> { new VariableDC("A<x>", null) };
-        Assert.Equal(-1, new SauvegardeConfigSIPTOL().fTraitementClick(null, nulle, Texte(""), new List<String>()));
+        Assert.Equal(-1, new SauvegardeConfigSIPTOL().fTraitementClick(null, Texte("A"), Texte(""), new List<String>()));
     }
 }

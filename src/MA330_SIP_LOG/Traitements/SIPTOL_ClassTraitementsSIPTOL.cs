@@ -198,7 +198,7 @@ namespace ClassTraitementsSIPTOL
 
                             colpos = cpt;
 
-                            if (varVDC.Value.ToString().Length == 0) varVDC.Value = "empty";
+                            if (varVDC.Value != null && varVDC.Value.ToString().Length == 0) varVDC.Value = "empty";
 
                             break;
 
@@ -207,7 +207,7 @@ namespace ClassTraitementsSIPTOL
 
                     }
 
-                    result = result + ((VariableDC)varVDC).Name.Substring(0, colpos) + ";" + varVDC.Value.ToString() + "\r\n";
+                    result = result + ((VariableDC)varVDC).Name.Substring(0, colpos) + ";" + (varVDC.Value ?? "-1").ToString() + "\r\n";
                 }
 
 
