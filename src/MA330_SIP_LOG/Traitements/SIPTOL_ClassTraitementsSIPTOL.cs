@@ -111,7 +111,7 @@ namespace ClassTraitementsSIPTOL
             catch (Exception ex)
             {
            
-                string msgerror = ex.Message.ToString()+debugVariable;
+                string msgerror = ex.Message+debugVariable;
                 return -1;
             }
 
@@ -153,7 +153,7 @@ namespace ClassTraitementsSIPTOL
               }
               catch (Exception ex)
               {
-                string msgerror = ex.Message.ToString();
+                string msgerror = ex.Message;
 
                 return result; 
               }
@@ -198,7 +198,7 @@ namespace ClassTraitementsSIPTOL
 
                             colpos = cpt;
 
-                            if (varVDC.Value != null && varVDC.Value.ToString().Length == 0) varVDC.Value = "empty";
+                            if (varVDC.Value != null && varVDC.Value.Length == 0) varVDC.Value = "empty";
 
                             break;
 
@@ -207,7 +207,7 @@ namespace ClassTraitementsSIPTOL
 
                     }
 
-                    result = result + ((VariableDC)varVDC).Name.Substring(0, colpos) + ";" + (varVDC.Value ?? "-1").ToString() + "\r\n";
+                    result = result + ((VariableDC)varVDC).Name.Substring(0, colpos) + ";" + (varVDC.Value ?? "-1") + "\r\n";
                 }
 
 
@@ -222,7 +222,7 @@ namespace ClassTraitementsSIPTOL
             }
             catch (Exception ex)
             {
-                lastError = ex.Message.ToString();
+                lastError = ex.Message;
                 return -1;
             }
 
